@@ -60,6 +60,16 @@ namespace Elnerex.UsageLog.Client
         #region Properties
 
         /// <summary>
+        /// The id of the command.
+        /// </summary>
+        [XmlElementAttribute(ElementName = "ID")]
+        public string ID
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        /// <summary>
         /// The name of the command.
         /// </summary>
         [XmlElementAttribute(ElementName = "Name")]

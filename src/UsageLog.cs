@@ -98,9 +98,13 @@ namespace Elnerex.UsageLog.Client
         /// </summary>
         public void ShutDown()
         {
-            // This only buffers the shutdown entry. It reaches the file when the buffer next fills
-            // or on Dispose.
+            // The shutdown entry and everything buffered before it are written out here, since a
+            // host that holds only ILogger never calls Dispose.
             LogShutdownCommandInformation();
+            if (_logger != null)
+            {
+                _logger.Flush();
+            }
         }
 
         /// <summary>

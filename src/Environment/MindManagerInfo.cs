@@ -67,9 +67,8 @@ namespace Elnerex.UsageLog.Client.Environment
             // Each value is read in its own try, so one missing key does not stop the others.
             try
             {
-                // If a read returns null, Convert.ToString makes it an empty string, giving a
-                // version such as ".." instead of an exception. Values 1, 2 and 345 give
-                // "1.2.345".
+                // A missing value throws, which leaves the version null. Values 1, 2 and 345
+                // give "1.2.345".
                 string versionMajor = Convert.ToString(RegistryUtils.ReadHklmRegistryValue(
                            "Software\\Elnerex\\MindManager\\8\\Settings\\",
                            "ProductVersionMajor"));
