@@ -25,8 +25,7 @@ namespace HostExample
             }
             logger.LogEvent(EventType.General, new CommandInfo("Idle", "Idle", null, null, null, false));
 
-            EnvironmentInfo environment = new EnvironmentInfo();
-            IEnvironmentInfo environmentInfo = environment;
+            IEnvironmentInfo environmentInfo = new EnvironmentInfo();
             WindowInfo mmWindow = new WindowInfo();
             ((IWindowInfo)mmWindow).SetState(WindowState.Maximized);
             environmentInfo.MindManagerWindow = mmWindow;
