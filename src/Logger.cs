@@ -151,14 +151,22 @@ namespace Elnerex.UsageLog.Client
 
             string sourceFilePath = SettingsManager.GetSettings().GetLogFilePath();
 
-            File.Move( sourceFilePath, archiveFilePath );
+            try
+            {
+                File.Move( sourceFilePath, archiveFilePath );
 
-            CheckLogFolderSize();
+                CheckLogFolderSize();
+            }
+            catch (IOException)
+            {
+                // A file held by another process or a taken archive name must not stop logging.
+                // The log file stays in place, and the next flush past the limit tries again.
+            }
 
             // Reopened at the original path, which is gone after the move, so the new file starts
-            // empty.
+            // empty. After a failed move the writer appends to the file that stayed.
             _logWriter = new StreamWriter( sourceFilePath, true );
-            _logFileSize = 0;
+            _logFileSize = new FileInfo( sourceFilePath ).Length;
         }
 
         /// <summary>
@@ -173,7 +181,7 @@ namespace Elnerex.UsageLog.Client
             if( _logFileSize + xml.Length > SettingsManager.GetSettings().GetLogFileSizeLimit() )
             {
                 Archive();
-                _logFileSize = xml.Length; //including the xml we are about to log.
+                _logFileSize += xml.Length; //including the xml we are about to log.
             }
             else
             {

@@ -43,6 +43,25 @@ namespace Elnerex.UsageLog.Client.Tests
         }
 
         [Fact]
+        public void AFailedArchiveKeepsTheEntriesAndTheLoggerWorking()
+        {
+            // The move fails because the log file is gone when the limit is passed.
+            string folder = TestLog.UseNewFolder(bufferSize: 1, fileSizeLimit: 1000);
+            using (Logger logger = new Logger("test", 1))
+            {
+                logger.Log(TestLog.Entry("First"));
+                logger.Log(TestLog.Entry("Second"));
+                File.Delete(SettingsManager.GetSettings().GetLogFilePath());
+
+                logger.Log(TestLog.Entry("Third"));
+                logger.Log(TestLog.Entry("Fourth"));
+            }
+
+            Assert.Equal(new[] { "Fourth", "Second", "Third" },
+                Directory.GetFiles(folder).SelectMany(f => TestLog.ReadEvents(f)).Select(TestLog.CommandID).OrderBy(id => id));
+        }
+
+        [Fact]
         public void AnArchivePastTheFolderLimitDeletesOnlyTheOldestFile()
         {
             string folder = TestLog.UseNewFolder(folderSizeLimit: 0);
