@@ -6,8 +6,8 @@ using Elnerex.UsageLog.Common;
 namespace HostExample
 {
     /// <summary>
-    /// Does the host application's part: drives the usage logger through ILogger and the COM
-    /// interfaces, as the host does after creating MmUsageLogger.1.
+    /// Does the host application's part: drives the usage logger through ILogger, as the host
+    /// does after creating MmUsageLogger.1.
     /// </summary>
     internal static class Program
     {
@@ -27,22 +27,22 @@ namespace HostExample
 
             IEnvironmentInfo environmentInfo = new EnvironmentInfo();
             WindowInfo mmWindow = new WindowInfo();
-            ((IWindowInfo)mmWindow).SetState(WindowState.Maximized);
+            mmWindow.SetState(WindowState.Maximized);
             environmentInfo.MindManagerWindow = mmWindow;
             WindowInfo wmWindow = new WindowInfo();
-            ((IWindowInfo)wmWindow).SetState(WindowState.Minimized);
+            wmWindow.SetState(WindowState.Minimized);
             environmentInfo.WorkspaceManagerWindow = wmWindow;
             QatInfo qat = new QatInfo();
-            ((IQatInfo)qat).SetContents(new string[] { "Save", "Undo" });
+            qat.SetContents(new string[] { "Save", "Undo" });
             environmentInfo.MindManagerQat = qat;
             RibbonInfo ribbon = new RibbonInfo();
-            ((IRibbonInfo)ribbon).SetState(WindowState.Minimized);
+            ribbon.SetState(WindowState.Minimized);
             environmentInfo.MindManagerRibbon = ribbon;
             PanAndZoomInfo panAndZoom = new PanAndZoomInfo();
-            ((IPanAndZoomInfo)panAndZoom).Visible = true;
+            panAndZoom.Visible = true;
             environmentInfo.PanAndZoom = panAndZoom;
             TaskPaneInfo taskPane = new TaskPaneInfo();
-            ((ITaskPaneInfo)taskPane).SetActivePane("Library");
+            taskPane.SetActivePane("Library");
             environmentInfo.TaskPane = taskPane;
             logger.LogEnvironment(environmentInfo);
 
