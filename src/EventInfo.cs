@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using Elnerex.UsageLog.Client.Environment;
 
 namespace Elnerex.UsageLog.Client
 {
@@ -18,7 +19,7 @@ namespace Elnerex.UsageLog.Client
         /// </summary>
         private EventType _eventType;
         private CommandInfo _commandInfo;
-        private Elnerex.UsageLog.Client.Environment.EnvironmentInfo _environmentInfo;
+        private EnvironmentInfo _environmentInfo;
 
         #endregion
 
@@ -55,7 +56,7 @@ namespace Elnerex.UsageLog.Client
         /// </summary>
         /// <param name="eventType">The event type.</param>
         /// <param name="environmentInfo">The environment information.</param>
-        public EventInfo(EventType eventType, Elnerex.UsageLog.Client.Environment.EnvironmentInfo environmentInfo)
+        public EventInfo(EventType eventType, EnvironmentInfo environmentInfo)
         {
             _eventType = eventType;
             _commandInfo = null;
@@ -92,7 +93,7 @@ namespace Elnerex.UsageLog.Client
         /// Returns the environment information.
         /// </summary>
         [XmlElementAttribute(ElementName = "Environment")]
-        public Elnerex.UsageLog.Client.Environment.EnvironmentInfo EnvironmentInformation
+        public EnvironmentInfo EnvironmentInformation
         {
             get { return _environmentInfo; }
             set { _environmentInfo = value; }

@@ -69,10 +69,9 @@ namespace Elnerex.UsageLog.Client
             string logFilePath = SettingsManager.GetSettings().GetLogFilePath();
             _logWriter = new StreamWriter(logFilePath, true);
 
-            FileInfo fileInfo = new FileInfo(logFilePath);
             // Read after the writer opens in append mode, so the file exists and a new file starts
             // at 0.
-            _logFileSize = fileInfo.Length;    
+            _logFileSize = new FileInfo(logFilePath).Length;
         }
 
         #endregion

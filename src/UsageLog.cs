@@ -147,7 +147,7 @@ namespace Elnerex.UsageLog.Client
         {
             // The tab URI comes before the tab ID in the CommandContext constructor.
             CommandContext context = new CommandContext(contextUI, RibbonTabURI, RibbonTabID );
-            CommandInfo info = new Client.CommandInfo( commandID, commandName, sourceID, sourceDesc, context, keyBoardUsed ); 
+            CommandInfo info = new CommandInfo( commandID, commandName, sourceID, sourceDesc, context, keyBoardUsed ); 
             EventInfo eventInfo = new EventInfo(EventType.Command, info); 
             Log(eventInfo);  
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Elnerex.UsageLog.Client.Environment;
 using System.Xml.Serialization;
 
 namespace Elnerex.UsageLog.Client.Environment
