@@ -180,12 +180,8 @@ namespace Elnerex.UsageLog.Client
             if( _logFileSize + xml.Length > SettingsManager.GetSettings().GetLogFileSizeLimit() )
             {
                 Archive();
-                _logFileSize += xml.Length; //including the xml we are about to log.
             }
-            else
-            {
-                _logFileSize += xml.Length;
-            }
+            _logFileSize += xml.Length; //including the xml we are about to log.
         }
 
         /// <summary>
